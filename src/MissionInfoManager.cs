@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissionInfoManager : MonoBehaviour
+{
+    public MissionInfo[] _missionInfos;
+}

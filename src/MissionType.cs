@@ -1,0 +1,1 @@
+public enum MissionType { Main, Bonus }
