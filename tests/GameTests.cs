@@ -59,11 +59,12 @@ public class GameTests
     public void WinRules()
     {
         Play("WIN", restart: true);
-        Assert.False(Find<GameProgress>().IsStarUnlocked(1, 2) || _log.ToString().Contains("Interstitial"));
+        Assert.False(Find<GameProgress>().IsStarUnlocked(1, 2) || GameObject.Find("Interstitial") != null);
         Find<GameProgress>().UnlockStar(1, 1);
         Assert.Equal("WinScreen 180", Play("WIN"));
+        Assert.NotNull(GameObject.Find("Interstitial"));
         Play("WIN");
-        Assert.Single(_log.ToString().Split('\n'), line => line.StartsWith("Interstitial"));
+        Assert.Null(GameObject.Find("Interstitial"));
     }
 
     [Fact]
