@@ -170,7 +170,7 @@ public class Mission : MonoBehaviour
                 gameman.GetProgress().UnlockStar(gameman.CurrentMission, 2);
             } 
 
-            gameman.GetComponent<Gold>().Add(gameman.CurrentMissionInfo._objective1Prize + gameman.CurrentMissionInfo._objective3Prize);
+            gameman.GetComponent<Gold>().Add(gameman.CurrentMissionInfo._objective1Prize + (gameman.DidRestart ? 0 : gameman.CurrentMissionInfo._objective3Prize));
             gameman.Victories++;
 
             // The shown sum covers every unlocked star, including ones from earlier plays. With

@@ -60,6 +60,7 @@ public class GameTests
     {
         Play("WIN", restart: true);
         Assert.False(Find<GameProgress>().IsStarUnlocked(1, 2) || GameObject.Find("Interstitial") != null);
+        Assert.Equal(100, PlayerPrefs.GetInt("Gold"));
         Find<GameProgress>().UnlockStar(1, 1);
         Assert.Equal("WinScreen 180", Play("WIN"));
         Assert.NotNull(GameObject.Find("Interstitial"));
