@@ -8,7 +8,7 @@ public class PopupActivator : MonoBehaviour {
     /// <summary>
     /// Static, so it survives scene reloads: the even-launch prompt appears once per app run.
     /// </summary>
-    private static bool _poupShown = false;
+    private static bool _popupShown = false;
     private static bool _videoPopUpShown;
 
     private void Start() {
@@ -22,14 +22,14 @@ public class PopupActivator : MonoBehaviour {
         if (gameProgress.IsGameRated()) { return; }
         if (gameManager.Victories >= _showScreenEveryXVictories) {
             // Resetting means three more wins before the next prompt; this path ignores
-            // _poupShown.
+            // _popupShown.
             gameManager.Victories = 0;
             _rateUsScreen.SetActive(true);
         } else {
             int executionCount = PlayerPrefsHelper.GetExecutionCount();
-            if(!_poupShown && executionCount % 2 == 0) {
+            if(!_popupShown && executionCount % 2 == 0) {
                 _rateUsScreen.SetActive(true);
-                _poupShown = true;
+                _popupShown = true;
             }
         }
     }
